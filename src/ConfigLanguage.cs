@@ -11,7 +11,7 @@ namespace Language
         /// Any failure while writing is swallowed, so the tag file may be missing or stale with no
         /// error reported.
         /// </summary>
-        private static void SaveLanguageTagForBright(string langTag)
+        internal static void SaveLanguageTagForBright(string langTag)
         {
             FileStream langTagStream = null;
             try

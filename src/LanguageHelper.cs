@@ -97,6 +97,7 @@ namespace Language
             }
             ConstValue.ProgramConfig.LastLangExtern = changelangType;
             ToolConfig.SaveConfigFile(ConstPathValue.APPLICATION_CONFIG_FILE, ConstValue.ProgramConfig);
+            ConfigLanguage.SaveLanguageTagForBright(changelangType);
         }
 
         public static Uri GetLanguage(string key)
