@@ -54,9 +54,9 @@ namespace Language
             dict.Source = GetLanguage(changelangType);
             Application.Current.Resources.MergedDictionaries.Add(dict);
 
-            var dict1 = new ResourceDictionary();
-            dict1.Source = GetLanguageString(changelangType);
-            Application.Current.Resources.MergedDictionaries.Add(dict1);
+            var strDict = new ResourceDictionary();
+            strDict.Source = GetLanguageString(changelangType);
+            Application.Current.Resources.MergedDictionaries.Add(strDict);
         }
 
         public static void UpdateLanguage(string oldLangType, string changelangType)
@@ -85,9 +85,9 @@ namespace Language
             dict.Source = GetLanguage(changelangType);
             Application.Current.Resources.MergedDictionaries.Add(dict);
 
-            var dict1 = new ResourceDictionary();
-            dict1.Source = GetLanguageString(changelangType);
-            Application.Current.Resources.MergedDictionaries.Add(dict1);
+            var strDict = new ResourceDictionary();
+            strDict.Source = GetLanguageString(changelangType);
+            Application.Current.Resources.MergedDictionaries.Add(strDict);
 
             // The chosen language is still recorded when no configuration was loaded, by starting
             // from a new ToolConfig.
